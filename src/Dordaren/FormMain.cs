@@ -880,7 +880,9 @@ namespace Dordaren
 		/// </summary>
 		private void PictureInit(bool force)
 		{
-			if(this.WindowState != FormWindowState.Minimized)
+			// Die automatische Skalierung in InitializeComponent kann die Größe schon vor
+			// FormMain_Load ändern (z.B. unter Mono), dann gibt es die Ansichten noch nicht.
+			if(this.WindowState != FormWindowState.Minimized && tiefenPlot != null)
 			{
 				this.Locate();
 

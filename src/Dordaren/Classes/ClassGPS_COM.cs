@@ -113,7 +113,7 @@ namespace Dordaren.Classes
             /* Bereits GPS-Wert vorhanden => keine neuen GPS-Werte übernehmen 
              * (eigentlich sporadisches überlesen reichlich!)
              * => Port leeren und Funktion zurückkehren */
-            if (GlobalData.Global.gpsData.gps_state != Global.GPS_State.LookingForNewValue)
+            if (GlobalData.Global.gpsData.gps_state != Global.GPS_State.Idle)
             {
                 try { priv_comPort.DiscardInBuffer(); }
                 catch (System.IO.IOException ioe)

@@ -398,8 +398,8 @@ namespace Dordaren.Classes
             gps.port = iFile.GetStringValue("GPS", "port", "COM1");
             gps.baudrate = iFile.GetIntegerValue("GPS", "baudrate", 9600);
             gps.parity = iFile.GetStringValue("GPS", "parity", "none");
-            gps.dataBits = iFile.GetIntegerValue("GPS", "databits", 8);
-            gps.stopBits = iFile.GetIntegerValue("GPS", "stopbits", 1);
+            gps.dataBits = iFile.GetIntegerValue("GPS", "dataBits", 8);
+            gps.stopBits = iFile.GetIntegerValue("GPS", "stopBits", 1);
 
             // Ellipsoideigenschaften gemaess WGS84
             gps.eawgs = iFile.GetDoubleValue("GPS", "eawgs", 6378137); // Halbe Hauptachse
@@ -426,8 +426,8 @@ namespace Dordaren.Classes
             import_Export.port = iFile.GetStringValue("Import/Export", "port", "COM1");
             import_Export.baudrate = iFile.GetIntegerValue("Import/Export", "baudrate", 9600);
             import_Export.parity = iFile.GetStringValue("Import/Export", "parity", "none");
-            import_Export.dataBits = iFile.GetIntegerValue("Import/Export", "databits", 8);
-            import_Export.stopBits = iFile.GetIntegerValue("Import/Export", "stopbits", 1);
+            import_Export.dataBits = iFile.GetIntegerValue("Import/Export", "dataBits", 8);
+            import_Export.stopBits = iFile.GetIntegerValue("Import/Export", "stopBits", 1);
 
             //QINSY - UDP-Server
             import_Export.qinsy_activ = iFile.GetBoolValue("Import/Export", "qinsy_activ", false);

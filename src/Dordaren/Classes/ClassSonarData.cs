@@ -110,6 +110,107 @@ namespace Dordaren.Classes
         }
 
         /// <summary>
+        /// Takes one raw-data record as the sonar sends it and fills the members of the channel.
+        /// Layout (header version 6, all numbers little endian):
+        ///   0 int32  record length in bytes, header included (64 + 2 * points)
+        ///   4 int32  sequence number, the same on both channels of one ping
+        ///   8 uint16 header version, 10 uint16 channel (1 or 2)
+        ///  12 int32  number of points, 16 int32 window start [mm], 20 int32 window height [mm]
+        ///  24 int32  scale: mm per point * 10000
+        ///  28 uint16 data format (0 = int16 samples), 30 uint16 sounder frequency [kHz]
+        ///  32 int32  sound speed [mm/s]
+        ///  36 uint16 gain [%], 38 uint16 gain mode (0 man, 1 auto, 2 man TGC, 3 auto TGC)
+        ///  40 byte   attenuator, 41 byte internal event type (Global.Event)
+        ///  42 uint16 internal event number, 44 int32 GPS R * 100, 48 int32 GPS H * 100
+        ///  52 8 bytes time "HH:mm:ss" (ASCII), 60..63 field3, field2, field1, rulerselect
+        ///  64 int16 * points echo samples
+        /// A missing or short record, or one of another header version, leaves
+        /// dataAvailable[channel] false.
+        /// </summary>
+        /// <param name="record">The record, or null if none was received</param>
+        /// <param name="channel">1 or 2</param>
+        public void GetValues(byte[] record, int channel)
+        {
+            dataAvailable[channel] = false;
+
+            if (record == null || record.Length < 64 || record.Length < BitConverter.ToInt32(record, 0))
+                return;
+            if (BitConverter.ToUInt16(record, 8) != GlobalData.Global.HEADERVERSION)
+                return;
+
+            int points = BitConverter.ToInt32(record, 12);
+            if (points < 0 || 64 + 2 * points > record.Length)
+                return;
+
+            seqNo[channel] = BitConverter.ToInt32(record, 4);
+            actualSeqNo = seqNo[channel];
+            headerVersion = BitConverter.ToUInt16(record, 8);
+            sonarNumberOfPoints[channel] = points;
+            sonarWindowStart[channel] = BitConverter.ToInt32(record, 16);
+            sonarWindowsHigh[channel] = BitConverter.ToInt32(record, 20);
+            sonarScale[channel] = BitConverter.ToInt32(record, 24);
+            usDataformat[channel] = BitConverter.ToUInt16(record, 28);
+            usSounderfreq[channel] = BitConverter.ToUInt16(record, 30);
+            iSoundspeed_mm_per_sec[channel] = BitConverter.ToInt32(record, 32);
+            Gain[channel] = BitConverter.ToUInt16(record, 36);
+            GainMode[channel] = BitConverter.ToUInt16(record, 38);
+            Attenuator[channel] = record[40] != 0;
+            InternalEventType[channel] = (GlobalData.Global.Event)record[41];
+            InternalEventnumber[channel] = BitConverter.ToUInt16(record, 42);
+            InternalGPS_R[channel] = BitConverter.ToInt32(record, 44);
+            InternalGPS_H[channel] = BitConverter.ToInt32(record, 48);
+            time[channel] = System.Text.Encoding.ASCII.GetString(record, 52, 8);
+            buffers[channel] = record;
+
+            rawValues[channel] = new int[points];
+            for (int i = 0; i < points; i++)
+                rawValues[channel][i] = BitConverter.ToInt16(record, 64 + 2 * i);
+
+            // The analysis starts at the configured depth, turned into a point index of this
+            // window; e.g. 2000 mm with start 0 and 50 mm per point is point 40.
+            int analysisStart_mm = (channel == 1) ? GlobalData.Global.Settings.iAnalysisStartCh1_mm : GlobalData.Global.Settings.iAnalysisStartCh2_mm;
+            int startIndex = 0;
+            if (sonarScale[channel] > 0)
+                startIndex = (int)Math.Max(0, ((long)analysisStart_mm - sonarWindowStart[channel]) * 10000 / sonarScale[channel]);
+
+            // The strongest and the weakest |sample| behind the analysis start
+            maxRawValue[channel] = -1;
+            minRawValue[channel] = int.MaxValue;
+            maxPosRawValue[channel] = startIndex;
+            minPosRawValue[channel] = startIndex;
+            for (int i = startIndex; i < points; i++)
+            {
+                int actValue = Math.Abs(rawValues[channel][i]);
+                if (actValue > maxRawValue[channel])
+                {
+                    maxRawValue[channel] = actValue;
+                    maxPosRawValue[channel] = i;
+                }
+                if (actValue < minRawValue[channel])
+                {
+                    minRawValue[channel] = actValue;
+                    minPosRawValue[channel] = i;
+                }
+            }
+
+            // Depth in metres of the strongest echo: start 0, 50 mm per point and point 160 give 8.0
+            analyzeDepth[channel] = (float)((sonarWindowStart[channel] + (double)maxPosRawValue[channel] * sonarScale[channel] / 10000) / 1000);
+
+            // The last 20 depths of the channel give the smoothed depth (median). The index runs
+            // up to twice the buffer size and then steps back by one size, so it always counts
+            // how many entries are filled and where the next one goes.
+            int n = priv_smoothBufferIndex[channel];
+            priv_smoothBuffer[channel][n % priv_smoothBufferSize] = analyzeDepth[channel];
+            n++;
+            if (n >= 2 * priv_smoothBufferSize)
+                n -= priv_smoothBufferSize;
+            priv_smoothBufferIndex[channel] = n;
+            GlobalData.Global.smoothedDepth[channel] = Dordaren.ClassUtilities.Median(priv_smoothBuffer[channel], Math.Min(n, priv_smoothBufferSize));
+
+            dataAvailable[channel] = true;
+        }
+
+        /// <summary>
         /// Function to adapt the size of the data to the real displaysize of each Channel, 
         /// Also keep track of the maximum value to display
         /// </summary>
