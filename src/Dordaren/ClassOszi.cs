@@ -63,10 +63,10 @@ namespace Dordaren
 
             // Tiefenlinie an der Stelle, die auch ClassScale markiert
             mypen.Color = GlobalData.Global.depthColor;
-            float value_mm = sonarData.analyzeDepth[GlobalData.Global.Settings.refChannel] * 1000f;
+            float Tiefe = sonarData.analyzeDepth[GlobalData.Global.Settings.refChannel] * 1000f;
             if (GlobalData.Global.Settings.bSmoothDepth)
-                value_mm = GlobalData.Global.smoothedDepth[GlobalData.Global.Settings.refChannel] * 1000f;
-            int pos = (int)((value_mm - sonarData.StartValue[channel]) / sonarData.dValuePerPoint[channel]);
+                Tiefe = GlobalData.Global.smoothedDepth[GlobalData.Global.Settings.refChannel] * 1000f;
+            int pos = (int)((Tiefe - sonarData.StartValue[channel]) / sonarData.dValuePerPoint[channel]);
             gfx.DrawLine(mypen, 0, GlobalData.Global.scaleMargin + pos, width, GlobalData.Global.scaleMargin + pos);
             gfx.Dispose();
 

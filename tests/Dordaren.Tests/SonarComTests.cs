@@ -63,26 +63,37 @@ namespace Dordaren.Tests
         }
 
         [Fact]
-        public void SendConfig_sends_the_settings_in_order()
+        public async Task SendConfig_sends_the_settings_in_order()
         {
-            ClassSettingsView s = new ClassSettingsView();
+            var s = Global.Settings;
+            s.ch2_Aktiv = false;
+            s.iScanEnd_mm = 25000;
+            s.bAttenuationCh1 = true;
+            s.iTypeOfGainCh2 = 3;
+            s.iGainValueCh2 = 77;
+            int[] expected =
+            {
+                1, 0, 20, 1410000, 0, 0, 25000, 2000, 2000,
+                0, 0, 200, 3, 1, 0, 50, 150,
+                0, 0, 38, 3, 0, 3, 77, 30
+            };
             Task<ProfiFrame> sonar = Sonar(request => Answer(request.FunctionCode, 0));
 
             Assert.Equal(0, new SonarCom().SonarSendConfig());
 
-            ProfiFrame sent = sonar.Result;
+            ProfiFrame sent = await sonar;
             Assert.Equal(SonarCom.FC_CONFIG, sent.FunctionCode);
             Assert.Equal(0x84, sent.Format);
-            Assert.Equal(s.Expected, sent.RcvBuf);
+            Assert.Equal(expected, sent.RcvBuf);
         }
 
         [Fact]
-        public void GetSonarVersions_fills_the_firmware_info()
+        public async Task GetSonarVersions_fills_the_firmware_info()
         {
             Task<ProfiFrame> sonar = Sonar(request => Answer(SonarCom.FC_GETVERSIONS, 210, 105, 106, 31, 6));
 
             Assert.Equal(0, new SonarCom().GetSonarVersions());
-            Assert.Equal(SonarCom.FC_GETVERSIONS, sonar.Result.FunctionCode);
+            Assert.Equal(SonarCom.FC_GETVERSIONS, (await sonar).FunctionCode);
             Assert.Equal("210", Global.FirmwareInfo_Linux);
             Assert.Equal("106", Global.FirmwareInfo_DSP2);
             Assert.Equal("31", Global.FirmwareInfo_FPGA);
@@ -90,11 +101,11 @@ namespace Dordaren.Tests
         }
 
         [Fact]
-        public void Wrong_function_code_bad_checksum_or_error_value_fail()
+        public async Task Wrong_function_code_bad_checksum_or_error_value_fail()
         {
             Task<ProfiFrame> sonar = Sonar(request => Answer(SonarCom.FC_START, 0));
             Assert.NotEqual(0, new SonarCom().SonarStop());
-            sonar.Wait();
+            await sonar;
 
             sonar = Sonar(request =>
             {
@@ -103,11 +114,11 @@ namespace Dordaren.Tests
                 return raw;
             });
             Assert.NotEqual(0, new SonarCom().SonarStart());
-            sonar.Wait();
+            await sonar;
 
             sonar = Sonar(request => Answer(request.FunctionCode, 1));
             Assert.NotEqual(0, new SonarCom().SonarStop());
-            sonar.Wait();
+            await sonar;
         }
 
         [Fact]
@@ -160,28 +171,6 @@ namespace Dordaren.Tests
             broken = (byte[])pf.Rawdata.Clone();
             broken[15] = 0;
             Assert.Equal(1, decoded.Decode(broken));
-        }
-
-        /// <summary>Die Konfiguration, wie das Sonar sie in dieser Reihenfolge erwartet.</summary>
-        class ClassSettingsView
-        {
-            public int[] Expected;
-
-            public ClassSettingsView()
-            {
-                var s = Global.Settings;
-                s.ch2_Aktiv = false;
-                s.iScanEnd_mm = 25000;
-                s.bAttenuationCh1 = true;
-                s.iTypeOfGainCh2 = 3;
-                s.iGainValueCh2 = 77;
-                Expected = new[]
-                {
-                    1, 0, 20, 1410000, 0, 0, 25000, 2000, 2000,
-                    0, 0, 200, 3, 1, 0, 50, 150,
-                    0, 0, 38, 3, 0, 3, 77, 30
-                };
-            }
         }
     }
 }
