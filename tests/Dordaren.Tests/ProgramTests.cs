@@ -160,13 +160,16 @@ namespace Dordaren.Tests
                 int xCursor = plot.xCursor[3];
 
                 StatusStrip status = program.Form.Controls.OfType<StatusStrip>().First();
+                CommunicationThread comThread = program.ComThread;
                 Assert.True(UiThread.PumpUntil(() => !Global.NewPlayerFile, 2000));
-                Assert.True(UiThread.PumpUntil(() => status.Items[0].Text == "Wiedergabe [100.0%]"
-                    && program.ComThread.RXPipeCount(1) == 0 && program.ComThread.RXPipeCount(2) == 0, 5000));
-                UiThread.PumpUntil(() => false, 200);
-
                 // Fünf Pings und der Marker werden paarweise gezeichnet
+                Assert.True(UiThread.PumpUntil(() => plot.xCursor[3] == xCursor + 6 && comThread.GetReplayPermille() == 1000
+                    && comThread.RXPipeCount(1) == 0 && comThread.RXPipeCount(2) == 0, 5000));
+                // ein 500ms-Takt für die Statusleiste
+                UiThread.PumpUntil(() => false, 700);
+
                 Assert.Equal(xCursor + 6, plot.xCursor[3]);
+                Assert.Equal("Wiedergabe [100.0%]", status.Items[0].Text);
                 Assert.Equal(8.0f, Global.smoothedDepth[1], 3);
                 Assert.StartsWith("Verstärkung 1: auto 40%", status.Items[1].Text);
             });
