@@ -104,13 +104,29 @@ namespace Dordaren
         // *********************************************************************
         #region public void ChannelSelect()
         /**
-        *
+        * Gibt die Bitmap des gewählten Kanals (Global.Channel) sofort auf die Oberfläche aus.
         * @Datum: 15.12.2015
         *
         */
         public void ChannelSelect()
         {
+            int channel = Global.Channel;
+            // Columns right of the cursor are the oldest and go to the left; columns
+            // 0..cursor − 1 follow on the right, so the newest data ends at the right
+            // edge.
+            Rectangle rectSource = new Rectangle( xCursor[ channel ] + 1, 0, Pbox.Width - 1 - xCursor[ channel ], Pbox.Height );
+            Rectangle rectTarget = new Rectangle( 1, 0, Pbox.Width - 1 - xCursor[ channel ], Pbox.Height );
+            Rectangle rectSource2 = new Rectangle( 0, 0, xCursor[ channel ] - 1, Pbox.Height );
+            Rectangle rectTarget2 = new Rectangle( Pbox.Width - 1 - xCursor[ channel ] - 1, 0, xCursor[ channel ], Pbox.Height );
 
+            // The screen shows a fresh copy on each refresh; the channel bitmaps are never
+            // assigned to the box directly.
+            Bitmap b = new Bitmap( Pbox.Width, pBoxHeight );
+            grfx1 = Graphics.FromImage( b );
+
+            grfx1.DrawImage( bitmaps[ channel ], rectTarget, rectSource, System.Drawing.GraphicsUnit.Pixel );
+            grfx1.DrawImage( bitmaps[ channel ], rectTarget2, rectSource2, System.Drawing.GraphicsUnit.Pixel );
+            Pbox.Image = b;
         }
         #endregion
 
@@ -243,22 +259,7 @@ namespace Dordaren
                 if( toggle >= Global.multipleplotcount )
                 {
                     toggle = 0;
-                    // Columns right of the cursor are the oldest and go to the left; columns
-                    // 0..cursor − 1 follow on the right, so the newest data ends at the right
-                    // edge.
-                    Rectangle rectSource = new Rectangle( xCursor[ channel ] + 1, 0, Pbox.Width - 1 - xCursor[ channel ], Pbox.Height );
-                    Rectangle rectTarget = new Rectangle( 1, 0, Pbox.Width - 1 - xCursor[ channel ], Pbox.Height );
-                    Rectangle rectSource2 = new Rectangle( 0, 0, xCursor[ channel ] - 1, Pbox.Height );
-                    Rectangle rectTarget2 = new Rectangle( Pbox.Width - 1 - xCursor[ channel ] - 1, 0, xCursor[ channel ], Pbox.Height );
-
-                    // The screen shows a fresh copy on each refresh; the channel bitmaps are never
-                    // assigned to the box directly.
-                    Bitmap b = new Bitmap( Pbox.Width, pBoxHeight );
-                    grfx1 = Graphics.FromImage( b );
-
-                    grfx1.DrawImage( bitmaps[ channel ], rectTarget, rectSource, System.Drawing.GraphicsUnit.Pixel );
-                    grfx1.DrawImage( bitmaps[ channel ], rectTarget2, rectSource2, System.Drawing.GraphicsUnit.Pixel );
-                    Pbox.Image = b;
+                    ChannelSelect();
                 }
                 else
                 {

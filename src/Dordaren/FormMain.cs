@@ -753,6 +753,7 @@ namespace Dordaren
 						GlobalData.Global.Channel = 3;
 						this.tiefenPlot.ChannelSelect();
 						this.oszi.ChannelSelect();
+						this.scale.ChannelSelect();
 					}
 					break;
 				case Keys.M : // ctrl-M

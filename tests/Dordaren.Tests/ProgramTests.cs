@@ -180,15 +180,23 @@ namespace Dordaren.Tests
         {
             UiThread.Run(() =>
             {
+                Func<string, PictureBox> box = name => (PictureBox)typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(program.Form);
+                PictureBox plot = box("pictureBoxTiefenplot"), scale = box("pictureBoxScale");
                 Key(program.Form, Keys.Space);
                 Assert.True(Global.replay_pause);
-                Key(program.Form, Keys.Space);
-                Assert.False(Global.replay_pause);
 
+                // Angehalten (und am Ende der Aufzeichnung) zeigen Plot und Skala den Kanal sofort
                 Key(program.Form, Keys.D1);
                 Assert.Equal(1, Global.Channel);
+                System.Drawing.Image plotCh1 = plot.Image;
+                Key(program.Form, Keys.D2);
+                Assert.NotSame(plotCh1, plot.Image);
+                System.Drawing.Image scaleCh2 = scale.Image;
                 Key(program.Form, Keys.D3);
                 Assert.Equal(3, Global.Channel);
+                Assert.NotSame(scaleCh2, scale.Image);
+                Key(program.Form, Keys.Space);
+                Assert.False(Global.replay_pause);
 
                 bool smooth = Global.Settings.bSmoothDepth;
                 Key(program.Form, Keys.F7);
