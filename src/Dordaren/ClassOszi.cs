@@ -28,6 +28,9 @@ namespace Dordaren
         {
             for (var i = 0; i < 4; i++)
             {
+                // Das angezeigte Bild gibt erst der GC frei, die PictureBox zeichnet es noch
+                if (pictures[i] != null && pictures[i] != Pbox.Image)
+                    pictures[i].Dispose();
                 pictures[i] = new Bitmap(Pbox.Width, Pbox.Height);
                 Graphics gfx = Graphics.FromImage(pictures[i]);
                 gfx.Clear(GlobalData.Global.plot_Back);
@@ -68,6 +71,7 @@ namespace Dordaren
                 Tiefe = GlobalData.Global.smoothedDepth[GlobalData.Global.Settings.refChannel] * 1000f;
             int pos = (int)((Tiefe - sonarData.StartValue[channel]) / sonarData.dValuePerPoint[channel]);
             gfx.DrawLine(mypen, 0, GlobalData.Global.scaleMargin + pos, width, GlobalData.Global.scaleMargin + pos);
+            mypen.Dispose();
             gfx.Dispose();
 
             // Nur der gewählte Kanal wird angezeigt

@@ -74,6 +74,11 @@ namespace Dordaren
 
                 for( int j = 0; j < 4; j++ )
                 {
+                    // The ring bitmaps are never shown directly, so the old ones can go at once.
+                    if( bitmaps[ j ] != null )
+                    {
+                        bitmaps[ j ].Dispose();
+                    }
                     bitmaps[ j ] = new Bitmap( Pbox.Width - 1 + 80, Pbox.Height );
                     Graphics grfx = System.Drawing.Graphics.FromImage( bitmaps[ j ] );
 
@@ -122,11 +127,18 @@ namespace Dordaren
             // The screen shows a fresh copy on each refresh; the channel bitmaps are never
             // assigned to the box directly.
             Bitmap b = new Bitmap( Pbox.Width, pBoxHeight );
+            grfx1.Dispose();
             grfx1 = Graphics.FromImage( b );
 
             grfx1.DrawImage( bitmaps[ channel ], rectTarget, rectSource, System.Drawing.GraphicsUnit.Pixel );
             grfx1.DrawImage( bitmaps[ channel ], rectTarget2, rectSource2, System.Drawing.GraphicsUnit.Pixel );
+            // The previous copy is no longer shown and is released.
+            Image old = Pbox.Image;
             Pbox.Image = b;
+            if( old != null )
+            {
+                old.Dispose();
+            }
         }
         #endregion
 
@@ -181,6 +193,8 @@ namespace Dordaren
                 {
                     pt.X = 0;
                     pt.Y = 8;
+                    // The text of an earlier marker is cleared first, so it does not show through.
+                    grfxMarker.Clear( Color.Transparent );
                     grfxMarker.DrawString( "Event: " + sonarData.InternalEventnumber[ channel ].ToString( "0000" ), fnt, brs, pt );
                     pt.Y += 12;
                     grfxMarker.DrawString( "Zeit: " + sonarData.time[ channel ], fnt, brs, pt );
@@ -199,6 +213,8 @@ namespace Dordaren
                     grfx2.DrawImage( bitmapMarker, rr, r, System.Drawing.GraphicsUnit.Pixel );
                     grfx2.DrawImage( bitmapMarker, oo, o, System.Drawing.GraphicsUnit.Pixel );
                 }
+                fnt.Dispose();
+                brs.Dispose();
             }
             else
             { // Zeichnprozedur:
@@ -213,13 +229,13 @@ namespace Dordaren
 
                 // Clears this column's top margin and the marker band below the samples, erasing
                 // what was left there one turn of the ring earlier.
-                pen = new Pen( Global.plot_Back );
+                pen.Color = Global.plot_Back;
                 grfx2.DrawLine( pen, xCursor[ channel ], 0, xCursor[ channel ], Global.scaleMargin - 1 );
                 grfx2.DrawLine( pen, xCursor[ channel ], Global.drawPoints + Global.scaleMargin, xCursor[ channel ], bitmaps[ channel ].Height );
 
             }
             // Zeichnet die Randmarkierungen
-            pen = new Pen( Global.scaleColor );
+            pen.Color = Global.scaleColor;
             if( Global.scalePoints[ channel ] != null )
             {
                 for( int i = 0; i < Global.scalePoints[ channel ].Length; i++ )
@@ -276,6 +292,7 @@ namespace Dordaren
             }
             grfx2.Dispose();
             grfxMarker.Dispose();
+            pen.Dispose();
 
 
         }	//Eoproc

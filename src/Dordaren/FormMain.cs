@@ -864,6 +864,7 @@ namespace Dordaren
 						GlobalData.Global.brightness += 10;
 						GlobalData.Global.ColorSchemaInit();
 						this.SetColors();
+						this.PictureInit(true);
 						this.TSSL_Brightness.Text = "Helligkeit: " + GlobalData.Global.brightness.ToString() + " %";
 					}
 					break;
@@ -1531,10 +1532,12 @@ namespace Dordaren
 			SynTcpCom.SonarCom sc = new SynTcpCom.SonarCom();
 			int tcpError = sc.SonarStop();
 	
-			GlobalData.Global.Settings.iWindow_Xpos = this.Top;
-			GlobalData.Global.Settings.iWindow_Ypos = this.Left;
-			GlobalData.Global.Settings.iWindow_Xsize = this.Width;
-			GlobalData.Global.Settings.iWindow_ysize = this.Height;
+			// Minimiert liegt das Fenster außerhalb des Bildschirms, dann gilt die Lage davor
+			Rectangle bounds = (this.WindowState == FormWindowState.Minimized) ? this.RestoreBounds : this.Bounds;
+			GlobalData.Global.Settings.iWindow_Xpos = bounds.Top;
+			GlobalData.Global.Settings.iWindow_Ypos = bounds.Left;
+			GlobalData.Global.Settings.iWindow_Xsize = bounds.Width;
+			GlobalData.Global.Settings.iWindow_ysize = bounds.Height;
 			GlobalData.Global.Settings.SaveSettings();
 		}
 

@@ -181,7 +181,8 @@ namespace Dordaren {
          GlobalData.Global.Settings.gps.dataBits = Convert.ToInt32(comboBoxDatabits.Text);
          GlobalData.Global.Settings.gps.stopBits = Convert.ToInt32(comboBoxStopBits.Text);
 
-         // Text that cannot be read is stored as 0 here, while the check uses -1 for it.
+         // Text that cannot be read would be stored as 0 here; the check keeps OK and Apply
+         // disabled while a field holds such text.
          GlobalData.Global.Settings.gps.eawgs = ClassUtilities.ToDouble(textBox_eawgs.Text, 0);
          GlobalData.Global.Settings.gps.efwgs = ClassUtilities.ToDouble(textBox_efwgs.Text, 0);
          // The index maps to the order of the four Streifen items set in the designer, for example
@@ -226,28 +227,29 @@ namespace Dordaren {
          double d2 = ClassUtilities.ToDouble(textBox_efwgs.Text, -1);
          double d3 = ClassUtilities.ToDouble(textBox_eabes.Text, -1);
          double d4 = ClassUtilities.ToDouble(textBox_efbes.Text, -1);
-         double d5 = ClassUtilities.ToDouble(textBox_edm.Text, -1);
-         double d6 = ClassUtilities.ToDouble(textBox_edx.Text, -1);
-         double d7 = ClassUtilities.ToDouble(textBox_edy.Text, -1);
-         double d8 = ClassUtilities.ToDouble(textBox_edz.Text, -1);
-         double d9 = ClassUtilities.ToDouble(textBox_eex.Text, -1);
-         double d10 = ClassUtilities.ToDouble(textBox_eey.Text, -1);
-         double d11 = ClassUtilities.ToDouble(textBox_eez.Text, -1); 
+         double d5 = ClassUtilities.ToDouble(textBox_edm.Text, double.NaN);
+         double d6 = ClassUtilities.ToDouble(textBox_edx.Text, double.NaN);
+         double d7 = ClassUtilities.ToDouble(textBox_edy.Text, double.NaN);
+         double d8 = ClassUtilities.ToDouble(textBox_edz.Text, double.NaN);
+         double d9 = ClassUtilities.ToDouble(textBox_eex.Text, double.NaN);
+         double d10 = ClassUtilities.ToDouble(textBox_eey.Text, double.NaN);
+         double d11 = ClassUtilities.ToDouble(textBox_eez.Text, double.NaN); 
 
 
-         // All flags are reset to true first, so a field corrected since the last check turns
-         // white again and no longer blocks the buttons.
+         // All flags are set anew on each check, so a field corrected since the last check turns
+         // white again and no longer blocks the buttons. Ellipsoid values must not be negative;
+         // the datum values may be negative (see the defaults) but must be readable.
          textBox_eawgs.Tag = true;
-         textBox_efwgs.Tag = true;
-         textBox_eabes.Tag = true;
-         textBox_efbes.Tag = true;
-         textBox_edm.Tag = true;
-         textBox_edx.Tag = true;
-         textBox_edy.Tag = true;
-         textBox_edz.Tag = true;
-         textBox_eex.Tag = true;
-         textBox_eey.Tag = true;
-         textBox_eez.Tag = true;
+         textBox_efwgs.Tag = d2 >= 0;
+         textBox_eabes.Tag = d3 >= 0;
+         textBox_efbes.Tag = d4 >= 0;
+         textBox_edm.Tag = !double.IsNaN(d5);
+         textBox_edx.Tag = !double.IsNaN(d6);
+         textBox_edy.Tag = !double.IsNaN(d7);
+         textBox_edz.Tag = !double.IsNaN(d8);
+         textBox_eex.Tag = !double.IsNaN(d9);
+         textBox_eey.Tag = !double.IsNaN(d10);
+         textBox_eez.Tag = !double.IsNaN(d11);
          // A negative or unreadable major semi-axis marks this box invalid, and it turns red
          // below.
          if (d1 < 0) {

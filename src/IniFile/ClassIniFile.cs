@@ -36,12 +36,12 @@ public bool Load()
     {
         // A missing file raises FileNotFoundException, which is an IOException, so Load returns
         // false instead of throwing.
-        StreamReader sr = File.OpenText(path);
- 
-        // parse all lines
-        load(sr);
-
-        sr.Close();
+        // using closes the file even when reading a line fails
+        using (StreamReader sr = File.OpenText(path))
+        {
+            // parse all lines
+            load(sr);
+        }
     }
     catch (IOException e)
     {
@@ -179,8 +179,8 @@ public bool Save()
     {
         // CreateText truncates the file before writing, so anything not held in the dictionaries
         // is lost.
-        StreamWriter sw = File.CreateText(path);
-
+        // using closes the file even when a write fails
+        using (StreamWriter sw = File.CreateText(path))
         lock (sections)
         {
             // output all sections and their entries
@@ -214,8 +214,6 @@ public bool Save()
 				sw.WriteLine('#'+comments[""]);
 			}
         }
-        
-        sw.Close();
     }
     catch (IOException e)
     {
@@ -300,7 +298,7 @@ public double GetDoubleValue(string section, string key, double defaultValue)
 			String s = sections[section][key];
             try
 			{
-				result = Dordaren.ClassUtilities.ToDouble(s, 0.0);
+				result = Dordaren.ClassUtilities.ToDouble(s, defaultValue);
 			}
 			catch {}
         }

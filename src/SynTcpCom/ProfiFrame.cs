@@ -31,22 +31,28 @@ namespace SynTcpCom
 
             myTCPFrame.OpenClientConnection();
 
-            if (this.Build() != 0)
-                return 1;
+            // Die Verbindung wird auch bei einem Fehler wieder geschlossen
+            try
+            {
+                if (this.Build() != 0)
+                    return 1;
 
-            myTCPFrame.CommandType = TcpFrame.type_tcpprotocol.TCPPROT_PROFI;
+                myTCPFrame.CommandType = TcpFrame.type_tcpprotocol.TCPPROT_PROFI;
 
-            myTCPFrame.SndBuf = this.Rawdata;
-            if (myTCPFrame.Build() != 0)
-                return 1;
+                myTCPFrame.SndBuf = this.Rawdata;
+                if (myTCPFrame.Build() != 0)
+                    return 1;
 
-            if (myTCPFrame.SendAndReceive() != 0)
-                return 1;
+                if (myTCPFrame.SendAndReceive() != 0)
+                    return 1;
 
-            if (this.Decode(myTCPFrame.Receivedata) != 0)
-                return 1;
-
-            myTCPFrame.CloseClientConnection();
+                if (this.Decode(myTCPFrame.Receivedata) != 0)
+                    return 1;
+            }
+            finally
+            {
+                myTCPFrame.CloseClientConnection();
+            }
 
             return 0;
         }
@@ -56,11 +62,11 @@ namespace SynTcpCom
             int bytespervalue;
             int crc100;
 
-            // Bits 3 to 6 of Format must be zero; the low three bits give the bytes per value and
-            // must not be zero.
+            // Bits 3 to 6 of Format must be zero; the low three bits give the bytes per value,
+            // 1 to 4.
             if ((Format & (byte)0x78) > 0)
                 return (-1);  //ungueltiges Zahlenformat
-            if ((Format & (byte)0x07) == 0x0)
+            if ((Format & (byte)0x07) == 0x0 || (Format & (byte)0x07) > 4)
                 return (-1);  //ungueltiges Zahlenformat
 
             bytespervalue = (Format & (byte)0x07);
@@ -160,7 +166,7 @@ namespace SynTcpCom
 
             if ((pIn[7] & (byte)0x78) > 0)
                 return 1;  //ungueltiges Zahlenformat
-            if ((pIn[7] & (byte)0x07) == 0x0)
+            if ((pIn[7] & (byte)0x07) == 0x0 || (pIn[7] & (byte)0x07) > 4)
                 return 1;  //ungueltiges Zahlenformat
 
             int i, len;
@@ -180,7 +186,7 @@ namespace SynTcpCom
                 return 1;
 
             // The data part (length minus the 4 header bytes) must be a whole number of values.
-            if (((dataLength - 4) % bytespervalue) != 0)
+            if (dataLength < 4 || ((dataLength - 4) % bytespervalue) != 0)
                 return 1;
 
             //Ok, Anzahl Rohdaten scheint zu passen

@@ -45,6 +45,10 @@ namespace Dordaren.Tests
                         byte[] raw = reply(request);
                         byte[] frame = new byte[] { 1, (byte)raw.Length, (byte)(raw.Length >> 8) }.Concat(raw).ToArray();
                         stream.Write(frame, 0, frame.Length);
+
+                        // Das Programm schließt die Verbindung nach jeder Antwort, auch einer falschen
+                        client.ReceiveTimeout = 3000;
+                        Assert.Equal(0, stream.Read(new byte[1], 0, 1));
                         return request;
                     }
                 }

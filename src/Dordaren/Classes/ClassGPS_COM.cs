@@ -330,6 +330,7 @@ namespace Dordaren.Classes
                 // Latitude is refined until two successive values differ by at most 5e-10 rad.
                 while (Math.Abs(lastLat - lat) > 5e-10)
                 {
+                    lastLat = lat;
                     sinLat = Math.Sin(lat);
                     n = aBes / Math.Sqrt(1.0 - e2Bes * sinLat * sinLat);
                     double zCorr = z + e2Bes * n * sinLat;
@@ -339,7 +340,6 @@ namespace Dordaren.Classes
                         lat = pi - Math.Atan(rho / zCorr);
                     else
                         lat = pi - Math.Atan(rho / zCorr) + pi / 2.0;
-                    lastLat = lat;
                 }
 
                 temp = y;
@@ -384,7 +384,7 @@ namespace Dordaren.Classes
                 double north = arc / n + l * l * Math.Sin(lat) * Math.Cos(lat) / 2.0;
                 double north2 = north + l * l * l * l * Math.Sin(lat) * cos3 / 24.0 * (5.0 - t2 + 9.0 * eta2 + 4.0 * eta4);
                 double coeffNorth = 61.0 - 58.0 * t2 + t4 + 270.0 * eta2 - 330.0 * t2 * eta2 + 445.0 * eta4;
-                north = north2 + l * l * l * l * l * l * Math.Sin(lat) * cos5 / 270.0 * coeffNorth;
+                north = north2 + l * l * l * l * l * l * Math.Sin(lat) * cos5 / 720.0 * coeffNorth;
                 cnorth = scale * n * north;
 
                 double east = l * Math.Cos(lat) + l * l * l * cos3 / 6.0 * (1.0 - t2 + eta2);

@@ -31,9 +31,14 @@ namespace Dordaren.Classes
         {
             for (var i = 0; i < 4; i++)
             {
+                // The bitmap still shown by the box is left to the garbage collector, the box may
+                // paint it until the next draw.
+                if (pictures[i] != null && pictures[i] != Pbox.Image)
+                    pictures[i].Dispose();
                 pictures[i] = new Bitmap(Pbox.Width, Pbox.Height);
                 Graphics gfx = Graphics.FromImage(pictures[i]);
                 gfx.Clear(GlobalData.Global.plot_Back);
+                gfx.Dispose();
             }
         }
 
@@ -66,6 +71,7 @@ namespace Dordaren.Classes
 
             Pen mypen = new Pen(GlobalData.Global.textColor);
             Brush myBrush = new SolidBrush(GlobalData.Global.textColor);
+            Font tickFont = new Font("", 8);
             float value;
 
             // We need to start at the first value to be drawn, that could change
@@ -84,7 +90,7 @@ namespace Dordaren.Classes
 
                 // When the window does not start on a tick, its exact start depth is labelled at
                 // the top margin.
-                if (Math.IEEERemainder(sonarData.StartValue[channel], divider) > 0)
+                if (Math.IEEERemainder(sonarData.StartValue[channel], divider) != 0)
                 {
                     value = sonarData.StartValue[channel]/ 1000f;
                     // draw leading value
@@ -92,7 +98,7 @@ namespace Dordaren.Classes
                     gfx.DrawLine(mypen, (Pbox.Width - 4), GlobalData.Global.scaleMargin, (Pbox.Width - 8), GlobalData.Global.scaleMargin);
                     // Values are in millimetres, divided by 1000 to print metres; the text is
                     // shifted up 6 pixels to center on the tick.
-                    gfx.DrawString(value.ToString("0.00") + " m", new Font("", 8), myBrush, 8, GlobalData.Global.scaleMargin+ - 6);
+                    gfx.DrawString(value.ToString("0.00") + " m", tickFont, myBrush, 8, GlobalData.Global.scaleMargin+ - 6);
                 }
             }
 
@@ -113,7 +119,7 @@ namespace Dordaren.Classes
                 // draw value
                 gfx.DrawLine(mypen, 2, GlobalData.Global.scaleMargin + pos, 4, GlobalData.Global.scaleMargin + pos);
                 gfx.DrawLine(mypen, (Pbox.Width - 4), GlobalData.Global.scaleMargin + pos, (Pbox.Width - 8), GlobalData.Global.scaleMargin + pos);
-                gfx.DrawString(value.ToString("0.00") + " m", new Font("", 8), myBrush, 8, GlobalData.Global.scaleMargin + pos - 6);
+                gfx.DrawString(value.ToString("0.00") + " m", tickFont, myBrush, 8, GlobalData.Global.scaleMargin + pos - 6);
 
                 startAt += divider;
                 i++;
@@ -164,6 +170,12 @@ namespace Dordaren.Classes
             // Only the visible channel's picture is reassigned; other channels redraw off-screen.
             if(channel == GlobalData.Global.Channel)
                 Pbox.Image = pictures[GlobalData.Global.Channel];
+
+            tickFont.Dispose();
+            mFont.Dispose();
+            myBrush.Dispose();
+            mypen.Dispose();
+            gfx.Dispose();
         }
     }
 }

@@ -313,9 +313,10 @@ namespace Dordaren.Classes
 
             for(int i=0;i<sonarNumberOfPoints[channel];i++)
             {
-                // Position of sample i in window units, using the channel's scale stored times
-                // 10000.
-                targetPos = (double) i * sonarScale[channel] / 10000;
+                // Position of sample i in window units from the drawn start, using the channel's
+                // scale stored times 10000; a channel that starts later in the merged view is
+                // shifted by the difference of the starts.
+                targetPos = sonarWindowStart[channel] - StartValue[channel] + (double) i * sonarScale[channel] / 10000;
 
             //  diff is much smaller, gives us index of value for the spot of interest
                 targetIndex = (int) (targetPos / dValuePerPoint[channel]);
