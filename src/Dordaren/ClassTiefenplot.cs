@@ -163,8 +163,8 @@ namespace Dordaren
 
                 // The raw values are hundredths, so 12345 shows as "R: 123.45", with a point as
                 // separator in every culture.
-                String R = String.Format( System.Globalization.CultureInfo.InvariantCulture, "R: {0:0.00}", (double)((double)sonarData.InternalGPS_R[ channel ] / 100) );
-                String H = String.Format( System.Globalization.CultureInfo.InvariantCulture, "H: {0:0.00}", (double)((double)sonarData.InternalGPS_H[ channel ] / 100) );
+                String R = String.Format( System.Globalization.CultureInfo.InvariantCulture, "R: {0:0.00}", (double)sonarData.InternalGPS_R[ channel ] / 100 );
+                String H = String.Format( System.Globalization.CultureInfo.InvariantCulture, "H: {0:0.00}", (double)sonarData.InternalGPS_H[ channel ] / 100 );
 
                 Font fnt = new Font( "", 8 );
                 Brush brs = new SolidBrush( Global.textColor );

@@ -92,24 +92,24 @@ namespace GlobalData
             }
 
             // Helligkeit anpassen
-            backColor = Color.FromArgb(((int)backColor.R) * brightness / 100, ((int)backColor.G) * brightness / 100, ((int)backColor.B) * brightness / 100);
+            backColor = Color.FromArgb(backColor.R * brightness / 100, backColor.G * brightness / 100, backColor.B * brightness / 100);
             // Like backColor above, each component is scaled by brightness percent with integer
             // division, e.g. R 200 at 75 gives 150, and alpha becomes 255. Above 100 a component
             // can exceed 255, which Color.FromArgb rejects.
-            textColor = Color.FromArgb(((int)textColor.R) * brightness / 100, ((int)textColor.G) * brightness / 100, ((int)textColor.B) * brightness / 100);
-            ctrlColor = Color.FromArgb(((int)ctrlColor.R) * brightness / 100, ((int)ctrlColor.G) * brightness / 100, ((int)ctrlColor.B) * brightness / 100);
-            plot_Back = Color.FromArgb(((int)plot_Back.R) * brightness / 100, ((int)plot_Back.G) * brightness / 100, ((int)plot_Back.B) * brightness / 100);
-            depthColor = Color.FromArgb(((int)depthColor.R) * brightness / 100, ((int)depthColor.G) * brightness / 100, ((int)depthColor.B) * brightness / 100);
-            scaleColor = Color.FromArgb(((int)scaleColor.R) * brightness / 100, ((int)scaleColor.G) * brightness / 100, ((int)scaleColor.B) * brightness / 100);
+            textColor = Color.FromArgb(textColor.R * brightness / 100, textColor.G * brightness / 100, textColor.B * brightness / 100);
+            ctrlColor = Color.FromArgb(ctrlColor.R * brightness / 100, ctrlColor.G * brightness / 100, ctrlColor.B * brightness / 100);
+            plot_Back = Color.FromArgb(plot_Back.R * brightness / 100, plot_Back.G * brightness / 100, plot_Back.B * brightness / 100);
+            depthColor = Color.FromArgb(depthColor.R * brightness / 100, depthColor.G * brightness / 100, depthColor.B * brightness / 100);
+            scaleColor = Color.FromArgb(scaleColor.R * brightness / 100, scaleColor.G * brightness / 100, scaleColor.B * brightness / 100);
 
             // These are reset to fixed base colours before scaling so repeated calls do not darken
             // them step by step; this also replaces the OrangeRed field default with Red.
             colorRed = Color.Red;
             colorYellow = Color.Yellow;
             colorGreen = Color.LightGreen;
-            colorRed = Color.FromArgb(((int)colorRed.R) * brightness / 100, ((int)colorRed.G) * brightness / 100, ((int)colorRed.B) * brightness / 100);
-            colorYellow = Color.FromArgb(((int)colorYellow.R) * brightness / 100, ((int)colorYellow.G) * brightness / 100, ((int)colorYellow.B) * brightness / 100);
-            colorGreen = Color.FromArgb(((int)colorGreen.R) * brightness / 100, ((int)colorGreen.G) * brightness / 100, ((int)colorGreen.B) * brightness / 100);
+            colorRed = Color.FromArgb(colorRed.R * brightness / 100, colorRed.G * brightness / 100, colorRed.B * brightness / 100);
+            colorYellow = Color.FromArgb(colorYellow.R * brightness / 100, colorYellow.G * brightness / 100, colorYellow.B * brightness / 100);
+            colorGreen = Color.FromArgb(colorGreen.R * brightness / 100, colorGreen.G * brightness / 100, colorGreen.B * brightness / 100);
 
             // Farben zuweisen: Verlauf zwischen je zwei Stützfarben
             colorSchema = new Color[256 * 256];

@@ -64,12 +64,12 @@ namespace SynTcpCom
 
             // Bits 3 to 6 of Format must be zero; the low three bits give the bytes per value,
             // 1 to 4.
-            if ((Format & (byte)0x78) > 0)
+            if ((Format & 0x78) > 0)
                 return (-1);  //ungueltiges Zahlenformat
-            if ((Format & (byte)0x07) == 0x0 || (Format & (byte)0x07) > 4)
+            if ((Format & 0x07) == 0x0 || (Format & 0x07) > 4)
                 return (-1);  //ungueltiges Zahlenformat
 
-            bytespervalue = (Format & (byte)0x07);
+            bytespervalue = (Format & 0x07);
 
             // The length byte is one byte and counts addresses, function code and format (4) plus
             // the data, so it is capped at 250.
@@ -164,9 +164,9 @@ namespace SynTcpCom
             if (pIn[(dataLength + 5)] != PROFI_STOPBYTE)
                 return 1;
 
-            if ((pIn[7] & (byte)0x78) > 0)
+            if ((pIn[7] & 0x78) > 0)
                 return 1;  //ungueltiges Zahlenformat
-            if ((pIn[7] & (byte)0x07) == 0x0 || (pIn[7] & (byte)0x07) > 4)
+            if ((pIn[7] & 0x07) == 0x0 || (pIn[7] & 0x07) > 4)
                 return 1;  //ungueltiges Zahlenformat
 
             int i, len;
@@ -180,7 +180,7 @@ namespace SynTcpCom
             int crc100 = 0;
             for (i = 0; i < dataLength; i++)
                 crc100 += pIn[(i + 4)];
-            crc100 &= (byte)0xFF;
+            crc100 &= 0xFF;
 
             if ((crc100 & 0xFF) != pIn[4 + dataLength])
                 return 1;
@@ -208,21 +208,21 @@ namespace SynTcpCom
                 {
                     temp = (uint)(pIn[8 + i] & 0xFF);
                     if ((isSigned > 0) && ((temp & 0x00000080) > 0))
-                        temp |= (uint)0xFFFFFF00;
+                        temp |= 0xFFFFFF00;
                     RcvBuf[i] = (int)temp;
                 }
                 if (bytespervalue == 2)
                 {
                     temp = (uint)(pIn[8 + 2 * i] | (pIn[9 + 2 * i] << 8));
                     if ((isSigned > 0) && ((temp & 0x00008000) > 0))
-                        temp |= (uint)0xFFFF0000;
+                        temp |= 0xFFFF0000;
                     RcvBuf[i] = (int)temp;
                 }
                 if (bytespervalue == 3)
                 {
                     temp = (uint)(pIn[8 + 3 * i] | (pIn[9 + 3 * i] << 8) | (pIn[10 + 3 * i] << 16));
                     if ((isSigned > 0) && ((temp & 0x00800000) > 0))
-                        temp |= (uint)0xFF000000;
+                        temp |= 0xFF000000;
                     RcvBuf[i] = (int)temp;
                 }
                 if (bytespervalue == 4)

@@ -83,7 +83,7 @@ namespace Dordaren.Classes
 
                 // Integer division already floors, rounding the start down to a tick multiple;
                 // e.g. start 2300 with divider 1000 gives 2000.
-                startAt = (int)Math.Floor((double)(sonarData.StartValue[channel] / divider));
+                startAt = sonarData.StartValue[channel] / divider;
                 startAt *= divider;
                 if (startAt == 0)
                     startAt = divider; // skip the first tick if zero
@@ -98,7 +98,7 @@ namespace Dordaren.Classes
                     gfx.DrawLine(mypen, (Pbox.Width - 4), GlobalData.Global.scaleMargin, (Pbox.Width - 8), GlobalData.Global.scaleMargin);
                     // Values are in millimetres, divided by 1000 to print metres; the text is
                     // shifted up 6 pixels to center on the tick.
-                    gfx.DrawString(value.ToString("0.00") + " m", tickFont, myBrush, 8, GlobalData.Global.scaleMargin+ - 6);
+                    gfx.DrawString(value.ToString("0.00") + " m", tickFont, myBrush, 8, GlobalData.Global.scaleMargin - 6);
                 }
             }
 

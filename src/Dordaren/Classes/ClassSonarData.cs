@@ -291,7 +291,7 @@ namespace Dordaren.Classes
                     TransformData(channel);
 
                     // align the windows
-                    sonarWindowStart[channel] = (int)StartValue[channel];
+                    sonarWindowStart[channel] = StartValue[channel];
                     // and recalculate the scale for the actual channel
                     sonarScale[channel] = (int) (dValuePerPoint[channel] * 10000);
             }
