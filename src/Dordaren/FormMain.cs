@@ -1283,7 +1283,7 @@ namespace Dordaren
 			GlobalData.Global.replay_pause = false;
 
 			SynTcpCom.SonarCom sc = new SynTcpCom.SonarCom();
-			int tcpError = sc.SonarStop();
+			sc.SonarStop();
 
 			this.statusStrip1.Items[0].Text = "Wiedergabe [0%]";
 			this.SetColors();
@@ -1530,7 +1530,7 @@ namespace Dordaren
 		private void FormMain_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			SynTcpCom.SonarCom sc = new SynTcpCom.SonarCom();
-			int tcpError = sc.SonarStop();
+			sc.SonarStop();
 	
 			// Minimiert liegt das Fenster außerhalb des Bildschirms, dann gilt die Lage davor
 			Rectangle bounds = (this.WindowState == FormWindowState.Minimized) ? this.RestoreBounds : this.Bounds;

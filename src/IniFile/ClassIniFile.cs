@@ -43,10 +43,8 @@ public bool Load()
             load(sr);
         }
     }
-    catch (IOException e)
+    catch (IOException)
     {
-        String s = e.Message;
-
         success = false;
     }
     return success;
@@ -215,10 +213,8 @@ public bool Save()
 			}
         }
     }
-    catch (IOException e)
+    catch (IOException)
     {
-        String s = e.Message;
-
         success = false;
     }
     return success;

@@ -168,7 +168,7 @@ namespace Dordaren.Classes
                 // discarded.
                 comPort.WriteLine(TXDATA);
             }
-            catch(Exception e)
+            catch(Exception)
             {
             }
         }
@@ -203,9 +203,8 @@ namespace Dordaren.Classes
                 udpclient.Send(QinsyStringCh1, QinsyStringCh1.Length, "127.0.0.1", Global.Settings.import_Export.qinsy_udp_port);
                 udpclient.Send(QinsyStringCh2, QinsyStringCh2.Length, "127.0.0.1", Global.Settings.import_Export.qinsy_udp_port);
             }
-            catch(Exception e)
+            catch(Exception)
             {
-                String err = e.Message;
             }
         }
     }
