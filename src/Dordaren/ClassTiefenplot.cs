@@ -203,15 +203,15 @@ namespace Dordaren
                     pt.Y += 12;
                     grfxMarker.DrawString( H, fnt, brs, pt );
 
-                    // r/rr place the left part of the text at the end of the ring, ending just
-                    // before column Pbox.Width − 1; o/oo place the rest from column 0, so the text
-                    // reads continuously after rotation.
-                    Rectangle r = new Rectangle( 0, 0, bitmapMarker.Width - xCursor[ channel ], bitmapMarker.Height );
-                    Rectangle rr = new Rectangle( Pbox.Width - 1 - bitmapMarker.Width + xCursor[ channel ], pBoxHeight - Global.MarkerMargin, bitmapMarker.Width - xCursor[ channel ], bitmapMarker.Height );
-                    Rectangle o = new Rectangle( (bitmapMarker.Width) - xCursor[ channel ], 0, xCursor[ channel ], bitmapMarker.Height );
-                    Rectangle oo = new Rectangle( 0, pBoxHeight - Global.MarkerMargin, xCursor[ channel ], bitmapMarker.Height );
-                    grfx2.DrawImage( bitmapMarker, rr, r, System.Drawing.GraphicsUnit.Pixel );
-                    grfx2.DrawImage( bitmapMarker, oo, o, System.Drawing.GraphicsUnit.Pixel );
+                    // The first pair places the left part of the text at the end of the ring, ending
+                    // just before column Pbox.Width − 1; the second pair places the rest from column
+                    // 0, so the text reads continuously after rotation.
+                    Rectangle rectMarkerSource = new Rectangle( 0, 0, bitmapMarker.Width - xCursor[ channel ], bitmapMarker.Height );
+                    Rectangle rectMarkerTarget = new Rectangle( Pbox.Width - 1 - bitmapMarker.Width + xCursor[ channel ], pBoxHeight - Global.MarkerMargin, bitmapMarker.Width - xCursor[ channel ], bitmapMarker.Height );
+                    Rectangle rectMarkerSource2 = new Rectangle( (bitmapMarker.Width) - xCursor[ channel ], 0, xCursor[ channel ], bitmapMarker.Height );
+                    Rectangle rectMarkerTarget2 = new Rectangle( 0, pBoxHeight - Global.MarkerMargin, xCursor[ channel ], bitmapMarker.Height );
+                    grfx2.DrawImage( bitmapMarker, rectMarkerTarget, rectMarkerSource, System.Drawing.GraphicsUnit.Pixel );
+                    grfx2.DrawImage( bitmapMarker, rectMarkerTarget2, rectMarkerSource2, System.Drawing.GraphicsUnit.Pixel );
                 }
                 fnt.Dispose();
                 brs.Dispose();

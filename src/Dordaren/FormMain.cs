@@ -1560,12 +1560,12 @@ namespace Dordaren
 			if(e.Button == MouseButtons.Right)
 			{
 				p = box.PointToClient(Cursor.Position); // get current mouse cursor pos
-				int x = p.Y - GlobalData.Global.scaleMargin;
+				int y = p.Y - GlobalData.Global.scaleMargin;
 				int dY = GlobalData.Global.drawPoints;
 
-				if((x >= 0) && x <= dY)
+				if((y >= 0) && y <= dY)
 				{
-					double depth = this.tiefenPlot.GetDepthFromYAxis(x);			
+					double depth = this.tiefenPlot.GetDepthFromYAxis(y);			
 
 					msg = "Tiefe: " + System.Math.Round(depth,2) + "m";
 

@@ -222,7 +222,7 @@ namespace Dordaren.Classes
             #region Rechenteil
             double East, North, Height;
             East = North = Height = 0;
-            if (trwg(lat, lon, geoidH, ref East, ref North, ref Height) != 0)
+            if (TransformWGS84ToGaussKrueger(lat, lon, geoidH, ref East, ref North, ref Height) != 0)
             {
                 // On a failed transform, the coordinates are zeroed so that no value from the
                 // previous fix remains.
@@ -246,7 +246,7 @@ namespace Dordaren.Classes
         /// in Gauß-Krüger-Koordinaten des Bessel-Ellipsoids
         /// </summary>
         /// <returns>0 bei Erfolg, sonst 1</returns>
-        private int trwg(double lat, double lon, double hgeo, ref double ceast, ref double cnorth, ref double hgeod)
+        private int TransformWGS84ToGaussKrueger(double lat, double lon, double hgeo, ref double ceast, ref double cnorth, ref double hgeod)
         {
             // The inputs are WGS84 degrees and an ellipsoidal height. Any exception gives a return
             // value of 1.
