@@ -515,11 +515,11 @@ namespace Dordaren
 			public bool PreFilterMessage(ref Message m)
 			{
 				if (m.Msg == 0x100)     //WM_KEYDOWN
-					if ((Int32)m.WParam == 17)    //CTRL
+					if ((Int32)m.WParam == (int)Keys.ControlKey)
 					{
 						FormSetttingsGPS f = new FormSetttingsGPS();
 						f.Show();
-						this.LastKeyMessage = 17;
+						this.LastKeyMessage = (int)Keys.ControlKey;
 					}
 				return false;
 			}

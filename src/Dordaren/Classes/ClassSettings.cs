@@ -233,7 +233,7 @@ namespace Dordaren.Classes
         {
             gps = new GPS_Settings();
             import_Export = new Import_Export_Settings();
-            iFile = new IniFile.ClassIniFile(Application.StartupPath + "\\zenroVo.ini");
+            iFile = new IniFile.ClassIniFile(Application.StartupPath + "\\" + GlobalData.Global.INIFILE);
             LoadSettings();
         }
 
