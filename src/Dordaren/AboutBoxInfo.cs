@@ -1,6 +1,5 @@
 using System.IO;
-using
-System;
+using System;
 using System.Reflection;
 using System.Windows.Forms;
 

@@ -674,7 +674,7 @@ namespace Dordaren
 			this.BackColor = GlobalData.Global.backColor;
 			this.pictureBoxTiefenplot.BackColor =  GlobalData.Global.plot_Back;
 			this.pictureBoxOszi.BackColor =  GlobalData.Global.plot_Back;
-			this.pictureBoxScale.BackColor =  GlobalData.Global.plot_Back;;
+			this.pictureBoxScale.BackColor =  GlobalData.Global.plot_Back;
          
 			this.statusStrip1.BackColor = GlobalData.Global.backColor;
 			this.TSSLAufzeichnung.ForeColor = GlobalData.Global.textColor;
@@ -1067,7 +1067,7 @@ namespace Dordaren
 					else
 					{
 						d1 = 0;
-						d2 = sonarData.analyzeDepth[2];;
+						d2 = sonarData.analyzeDepth[2];
 					}
 
 					if(GlobalData.Global.Settings.import_Export.activ)

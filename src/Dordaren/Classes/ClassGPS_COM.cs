@@ -179,9 +179,9 @@ namespace Dordaren.Classes
             double lon, lon_degree, lon_min;
             double geoidH;
             #region splitten anhand von Komma-Zeichen
-            // Splits on ',' and '*'. The repeated commas have the same effect as one. GGA fields
-            // used: [2] latitude, [4] longitude, [9] altitude, [11] geoid separation.
-            GPSword = GPSstring.Split(new Char[] { ',', ',', ',', ',', ',', ',', ',', ',', ',', ',', ',', ',', ',', ',', '*', ',', ',' });
+            // Splits on ',' and '*'. GGA fields used: [2] latitude, [4] longitude, [9] altitude,
+            // [11] geoid separation.
+            GPSword = GPSstring.Split(new Char[] { ',', '*' });
             if (GPSword.Length < 12)
                 return 1;
             if (!String.Equals("$GPGGA", GPSword[0]))

@@ -75,7 +75,8 @@ namespace Dordaren.Classes
         public GlobalData.Global.Event[]   ExternalEventType     = new GlobalData.Global.Event[4];
         public int[]                    ExternalEventnumber   = new int[4];
         public int[]                    ExternalGPS_R         = new int[4];
-        public int[]                    ExternalGPS_H         = new int[4];        public int[]                    maxPosRawValue = new int[4];
+        public int[]                    ExternalGPS_H         = new int[4];
+        public int[]                    maxPosRawValue = new int[4];
         public int[]                    minPosRawValue = new int[4];
         private float[]                 priv_medianbuffer   = new float[priv_smoothBufferSize];
 
